@@ -1,5 +1,4 @@
 using Torvonix.Core.PageObjects;
-using Torvonix.Core.PageObjects.Extensions;
 using OpenQA.Selenium;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Torvonix.Core.Controls.PageObjects.Components;
-using Torvonix.Core.Controls.PageObjects.Components.Property;
 using Torvonix.Core.PageObjects;
 using OpenQA.Selenium;
 using System;

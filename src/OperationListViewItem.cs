@@ -1,5 +1,4 @@
 using Torvonix.Core.PageObjects;
-using Torvonix.Core.PageObjects.Extensions;
 using OpenQA.Selenium;
 
 namespace Torvonix.Core.Business.Controls.PageObjects.Components

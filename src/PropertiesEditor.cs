@@ -1,6 +1,4 @@
 using Torvonix.Core.Controls.PageObjects.Components;
-using Torvonix.Core.Controls.PageObjects.Components.Property;
-using Torvonix.Core.Controls.PageObjects.Components.Property.Entity;
 using Torvonix.Core.PageObjects;
 using Torvonix.Foundation.BusinessObjects;
 using OpenQA.Selenium;

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using Torvonix.Core.PageObjects;
+using Torvonix.Foundation.Common.Base;
 using OpenQA.Selenium;
 
 namespace Torvonix.Core.Business.Controls.PageObjects.Components
@@ -108,5 +113,127 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         }
         #endregion
 
+    }
+
+    /// <summary>
+    /// Property viewer whose value is read as T, according to how the value is displayed.
+    /// </summary>
+    public class PropertyViewer<T> : PropertyViewer
+    {
+        #region Public Properties
+        /// <summary>
+        /// The first displayed value; default(T) when the property has no value.
+        /// </summary>
+        public T Value
+        {
+            get
+            {
+                var displayValues = DisplayValues;
+                return displayValues.Count == 0 ? default(T) : ReadValue(displayValues[0]);
+            }
+        }
+
+        /// <summary>
+        /// Every displayed value, for a property holding several.
+        /// </summary>
+        public T[] Values
+        {
+            get
+            {
+                return DisplayValues.Select(ReadValue).ToArray();
+            }
+        }
+        #endregion
+
+        #region Constructors
+
+        public PropertyViewer(PageContext context) : base(context) { }
+
+        #endregion
+
+        #region Public Methods
+        public string GetLabel()
+        {
+            return RootElement.GetAttribute("data-label");
+        }
+        #endregion
+
+        #region Private Methods
+        private IList<IWebElement> DisplayValues
+        {
+            get
+            {
+                WaitFor(By.CssSelector(VALUE_CSS_SELECTOR));
+                return RootElement.FindElements(By.CssSelector(DISPLAY_VALUE_TYPE_CSS_SELECTOR));
+            }
+        }
+
+        /// <summary>
+        /// Reads one display value by its data-display-value-type (TEXT when it has none).
+        /// </summary>
+        private T ReadValue(IWebElement displayValue)
+        {
+            DisplayValueType type;
+            if (!Enum.TryParse(displayValue.GetAttribute("data-display-value-type"), out type))
+            {
+                type = DisplayValueType.TEXT;
+            }
+            switch (type)
+            {
+                case DisplayValueType.NO_VALUE:
+                    return default(T);
+                case DisplayValueType.NAVIGATION:
+                    if (typeof(CoreBase).IsAssignableFrom(typeof(T)))
+                    {
+                        var navigationType = typeof(Navigation<>).MakeGenericType(typeof(T));
+                        return CreatePageObject<IInputViewer<T>>(navigationType, context: displayValue).Value;
+                    }
+                    return FromText(displayValue.Text);
+                case DisplayValueType.URL:
+                    return FromText(displayValue.FindElement(By.TagName("a")).GetAttribute("href"));
+                case DisplayValueType.HTML:
+                    // The HTML value is rendered in its own frame.
+                    Driver.SwitchTo().Frame(displayValue.FindElement(By.TagName("iframe")));
+                    try
+                    {
+                        return FromText(Driver.FindElement(By.CssSelector(VALUE_TYPE_HTML_CSS_SELECTOR)).Text);
+                    }
+                    finally
+                    {
+                        Driver.SwitchTo().ParentFrame();
+                    }
+                default:
+                    return FromText(displayValue.Text);
+            }
+        }
+
+        /// <summary>
+        /// Converts the displayed text to T: an enum by member name, a class through its Value or
+        /// Name property, anything else through Convert.
+        /// </summary>
+        private static T FromText(string text)
+        {
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type == typeof(string) || type == typeof(object))
+            {
+                return (T)(object)text;
+            }
+            if (string.IsNullOrEmpty(text))
+            {
+                return default(T);
+            }
+            if (type.IsEnum)
+            {
+                return (T)Enum.Parse(type, text.Replace(" ", string.Empty), true);
+            }
+            if (type.IsClass)
+            {
+                var target = Activator.CreateInstance(type);
+                (type.GetProperty("Value") ?? type.GetProperty("Name")).SetValue(target, text);
+                return (T)target;
+            }
+            return (T)Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+        #endregion
     }
 }

@@ -1,6 +1,5 @@
 using Torvonix.Core.Controls.PageObjects.Components;
 using Torvonix.Core.PageObjects;
-using Torvonix.Core.PageObjects.Extensions;
 using OpenQA.Selenium;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,9 @@
+namespace Torvonix.Foundation.BusinessObjects
+{
+    /// <summary>
+    /// A business entity.
+    /// </summary>
+    public class Entity : EntityBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Torvonix.Foundation.BusinessObjects
+{
+    /// <summary>
+    /// A state model.
+    /// </summary>
+    public class StateModel
+    {
+        public string Name { get; set; }
+    }
+}

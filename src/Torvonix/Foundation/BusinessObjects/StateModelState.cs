@@ -1,0 +1,10 @@
+namespace Torvonix.Foundation.BusinessObjects
+{
+    /// <summary>
+    /// One state of a state model.
+    /// </summary>
+    public class StateModelState
+    {
+        public string Name { get; set; }
+    }
+}

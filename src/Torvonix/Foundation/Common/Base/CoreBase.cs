@@ -1,0 +1,10 @@
+namespace Torvonix.Foundation.Common.Base
+{
+    /// <summary>
+    /// Base of every business object: its id.
+    /// </summary>
+    public class CoreBase
+    {
+        public long Id { get; set; }
+    }
+}
