@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using OpenQA.Selenium;
 using Torvonix.Core.PageObjects;
 
@@ -68,8 +69,8 @@ namespace Torvonix.Core.Controls.PageObjects.Components
 
         /// <summary>
         /// Waits for the result of Finish: a successful create/edit navigates away from urlBefore;
-        /// otherwise the wizard's result step (torvonix-core-controls-wizard-result) tells it in its
-        /// data-result. True when the result is the expected one.
+        /// otherwise the client's toast (torvonix-core-controls-toast) tells it in its data-result.
+        /// True when the result is the expected one.
         /// </summary>
         public bool AfterClickFinish(ResultType resultType, Result result, string urlBefore)
         {
@@ -80,7 +81,7 @@ namespace Torvonix.Core.Controls.PageObjects.Components
                 {
                     return WaitFor(driver => driver.Url != urlBefore);
                 }
-                var shown = WaitFor(By.CssSelector("torvonix-core-controls-wizard-result[data-result]")).GetAttribute("data-result");
+                var shown = WaitFor(driver => driver.FindElements(By.CssSelector("torvonix-core-controls-toast[data-result]")).FirstOrDefault(e => e.Displayed)).GetAttribute("data-result");
                 return string.Equals(shown, result.ToString(), StringComparison.OrdinalIgnoreCase);
             }
             catch (WebDriverTimeoutException)
