@@ -90,7 +90,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             {
                 // The name is escaped before it goes into the XPath, so quotes inside a name don't
                 // break the expression.
-                dropdown.Select(By.XPath(string.Format(".//ul[contains(@class, 'dropdown-menu')]/div/li/*/div[@full-name={0} and @version={1}]", EscapeXPathText(name), version)));
+                dropdown.Select(By.XPath(string.Format(".//ul[contains(@class, 'dropdown-menu')]/div/li/*/div[@full-name={0} and translate(@version, '.', '')={1}]", EscapeXPathText(name), version)));
             }
             else
             {
