@@ -155,8 +155,9 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         public void SetValue<T>(int index, T value)
         {
             // IsEditorAtIndex throws ArgumentOutOfRangeException for an index beyond the entries
-            // rather than falling through to this error.
-            if (IsEditorAtIndex(index)) { GetPropertyEditor<T>(index).Value = value; return; }
+            // rather than falling through to this error. The index counts viewers too, while
+            // GetPropertyEditor counts editors only: the editor's own index is the editors before it.
+            if (IsEditorAtIndex(index)) { GetPropertyEditor<T>(Enumerable.Range(0, index).Count(IsEditorAtIndex)).Value = value; return; }
 
             throw new InvalidOperationException("EntityPropertyEditor is not showing PropertyEditor");
         }
