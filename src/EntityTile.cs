@@ -43,13 +43,11 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         {
             get
             {
-                return this.WaitFor((driver) =>
-                {
-                    // The inner tile carries the selected attribute, not this root element.
-                    var selected = this.RootElement.FindElement(By.CssSelector($"torvonix-core-controls-tile")).GetAttribute("selected");
-                    // Both a missing and an empty attribute count as not selected.
-                    return selected != null && !selected.Equals("");
-                });
+                // The inner tile carries the selected attribute, not this root element; only the
+                // lookup is waited for, since a wait on a bool would wait out false.
+                var selected = this.WaitFor((driver) => this.RootElement.FindElement(By.CssSelector($"torvonix-core-controls-tile"))).GetAttribute("selected");
+                // Both a missing and an empty attribute count as not selected.
+                return selected != null && !selected.Equals("");
             }
         }
 
