@@ -80,10 +80,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         {
             get
             {
-                // [class=hidden] matches only when the class attribute is exactly "hidden", so
-                // viewers with further classes are not subtracted. There is no loading wait here,
-                // unlike the header count.
-                return PanelBar.RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-propertycontainer torvonix-core-business-controls-entitypropertyviewer")).Count - PanelBar.RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-propertycontainer torvonix-core-business-controls-entitypropertyviewer[class=hidden]")).Count;
+                // There is no loading wait here, unlike the header count.
+                return PanelBar.RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-propertycontainer torvonix-core-business-controls-entitypropertyviewer")).Count - PanelBar.RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-propertycontainer torvonix-core-business-controls-entitypropertyviewer.hidden")).Count;
             }
         }
 

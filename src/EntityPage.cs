@@ -107,7 +107,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             // the i-th element found.
             for (var i = 0; i < resultMessages.Count; i++)
             {
-                ResultMessages.Add(CreatePageObject<ResultMessage>(ResultMessage.Selector, RootElement, null, WaitMode.Auto, i));
+                ResultMessages.Add(CreatePageObject<ResultMessage>(By.XPath($"./{ResultMessage.Selector}"), RootElement, null, WaitMode.Auto, i));
             }
         }
 

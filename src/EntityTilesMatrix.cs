@@ -77,9 +77,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
                 var tileCells = rows[rowIndex].FindElements(By.CssSelector(".torvonix-core-controls-entity-tiles-matrix-cell"));
                 if (tileCells != null && columnIndex < tileCells.Count)
                 {
-                    // FindElement throws when a cell has no placeholder instead of returning null,
-                    // so the null check below is not reached then.
-                    var element = tileCells[columnIndex].FindElement(By.CssSelector(".torvonix-core-controls-entity-tiles-matrix-placeholder"));
+                    var element = tileCells[columnIndex].FindElements(By.CssSelector(".torvonix-core-controls-entity-tiles-matrix-placeholder")).FirstOrDefault();
                     if (element == null)
                     {
                         return null;

@@ -54,10 +54,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
 
         public bool IsValid
         {
-            // True once a navigation element with a data-id is found; each lookup waits up to 1
-            // second and the whole check up to 10 seconds.
-            get => WaitFor(_ => WaitFor(By.CssSelector("torvonix-core-business-controls-navigation"), TimeSpan.FromSeconds(1)).GetAttribute("data-id") != null
-                , TimeSpan.FromSeconds(10));
+            // True when the navigation element, waited for up to 10 seconds, carries a data-id.
+            get => WaitFor(By.CssSelector("torvonix-core-business-controls-navigation"), TimeSpan.FromSeconds(10)).GetAttribute("data-id") != null;
         }
 
         public bool IsDropdownOpen => DropDown.Displayed;
@@ -90,11 +88,12 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
 
         #region Public Methods
         /// <summary>
-        /// Appends to the current input text. With 0 entries it selects nothing; with exactly 1 it
+        /// Replaces the current input text. With 0 entries it selects nothing; with exactly 1 it
         /// picks that entry whatever index was given.
         /// </summary>
         public void FindByName(string entityName, int index = 0, bool waitForSelection = true)
         {
+            WaitForClickable(By.CssSelector(@"input[formControlName='input']")).Clear();
             WaitForClickable(By.CssSelector(@"input[formControlName='input']")).SendKeys(entityName);
 
             if(IsDropdownOpen)
@@ -182,6 +181,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// </summary>
         public void SetByName(string entity, bool waitForDropdownClose = true)
         {
+            WaitForClickable(By.CssSelector(@"input[formControlName='input']")).Clear();
             WaitForClickable(By.CssSelector(@"input[formControlName='input']")).SendKeys(entity);
 
             if (IsDropdownOpen)

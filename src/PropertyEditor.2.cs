@@ -96,13 +96,9 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
 
         #region Public Methodos
 
-        /// <summary>
-        /// Only reports true after Editor or Value has been used, because the input is created
-        /// lazily and is null until then.
-        /// </summary>
         public bool IsValidatable()
         {
-            return this.input is IInputValidated<T>;
+            return this.Editor is IInputValidated<T>;
         }
 
         /// <summary>
@@ -110,9 +106,9 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// </summary>
         public bool IsValid()
         {
-            if (this.input is IInputValidated<T>)
+            if (this.Editor is IInputValidated<T>)
             {
-                return ((IInputValidated <T>)this.input).IsValid;
+                return ((IInputValidated <T>)this.Editor).IsValid;
             }
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using OpenQA.Selenium;
 using Torvonix.Core.Business.Controls.PageObjects.Components;
 using Torvonix.Core.PageObjects;
@@ -42,8 +43,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
             var driver = browser.Open("entity-page.html");
             var page = new EntityPage<Entity>(new PageContext(driver));
 
-            Assert.Equal(2, page.ResultMessages.Count);
-            Assert.Equal("Entity Mixer Line 3 has pending changes.", page.ResultMessages[1].RootElement.Text);
+            Assert.Equal(new[] { "Entity Mixer Line 3 was updated.", "Entity Mixer Line 3 has pending changes." }, page.ResultMessages.Select(m => m.RootElement.Text));
             Assert.False(page.Attachments.CheckIfEmpty());
             Assert.Equal(FieldSort.Descending, page.History.Sort);
             Assert.Equal("Tank T-12", page.Relations.DataGrid.GetRow(0).GetColumn(0).Text);

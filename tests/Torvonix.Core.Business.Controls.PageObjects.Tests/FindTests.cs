@@ -58,9 +58,12 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
             box.Value = new Entity { Name = "Boiler B-12" };
             Assert.Equal("Boiler B-12", box.Value.Name);
             Assert.True(box.IsValid);
+            box.Value = new Entity { Name = "Palletizer P-4" };
+            Assert.Equal("Palletizer P-4", box.Value.Name);
 
             box.Value = null;
             Assert.Equal("", box.Value.Name);
+            Assert.False(box.IsValid);
             Assert.True(Shown(box, ".torvonix-core-business-controls-findentity-search"));
         }
 
@@ -93,6 +96,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
             var box = new FindEntity<Entity>(new PageContext(driver));
 
             Assert.True(box.IsEnabled());
+            box.SetByName("Boi");
             box.SetByName("Pal");
             Assert.Equal("Palletizer P-4", box.GetEntityName());
             box.OpenEntity();

@@ -84,8 +84,9 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
             Assert.False(serial.IsRequired());
 
             var line = new PropertyEditor<Entity, FindEntity<Entity>>(new PageContext(driver) { Selector = By.CssSelector(PropertyEditorFormUtil.getSelector("Line")) });
-            line.Value = new Entity { Name = "Mixer Line 4" };
             Assert.True(line.IsValidatable());
+            Assert.False(line.IsValid());
+            line.Value = new Entity { Name = "Mixer Line 4" };
             Assert.True(line.IsValid());
         }
 

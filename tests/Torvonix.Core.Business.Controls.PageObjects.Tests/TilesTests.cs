@@ -59,10 +59,11 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
         }
 
         [Fact]
-        public void MatrixPlaceholderOutOfRangeIsNull()
+        public void MatrixPlaceholderOutOfRangeOrMissingIsNull()
         {
             var matrix = new EntityTilesMatrix(new PageContext(browser.Open("tiles.html")));
 
+            Assert.Null(matrix.GetPlaceholder(0, 2));
             Assert.Null(matrix.GetPlaceholder(2, 0));
             Assert.Null(matrix.GetPlaceholder(0, 3));
         }

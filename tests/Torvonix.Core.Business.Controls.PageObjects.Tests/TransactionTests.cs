@@ -98,7 +98,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Tests
             Assert.Equal("Mixer Line 3", info.PanelBarInstanceNavigationText);
             Assert.Equal("Active", info.PanelBarInstanceSystemStateText);
             Assert.Equal(2, info.PanelBarResponsiveHeaderNumberOfProperties);
-            Assert.Equal(3, info.PanelBarResponsiveBodyNumberOfProperties);
+            Assert.Equal(2, info.PanelBarResponsiveBodyNumberOfProperties);
         }
     }
 }
