@@ -1,9 +1,9 @@
+using OpenQA.Selenium;
+using OpenQA.Selenium.Support.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Support.UI;
 
 namespace Torvonix.Core.PageObjects
 {

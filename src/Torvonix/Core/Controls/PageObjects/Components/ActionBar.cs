@@ -1,6 +1,6 @@
+using Torvonix.Core.PageObjects;
 using System.Collections.Generic;
 using System.Linq;
-using Torvonix.Core.PageObjects;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {

@@ -1,5 +1,5 @@
-using OpenQA.Selenium;
 using Torvonix.Core.PageObjects;
+using OpenQA.Selenium;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {

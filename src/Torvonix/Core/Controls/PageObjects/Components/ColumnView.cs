@@ -1,6 +1,6 @@
-using System.Linq;
-using OpenQA.Selenium;
 using Torvonix.Core.PageObjects;
+using OpenQA.Selenium;
+using System.Linq;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {

@@ -1,6 +1,6 @@
-using System;
-using OpenQA.Selenium;
 using Torvonix.Core.PageObjects;
+using OpenQA.Selenium;
+using System;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {

@@ -1,6 +1,6 @@
-using System.Collections.Generic;
-using OpenQA.Selenium;
 using Torvonix.Core.PageObjects;
+using OpenQA.Selenium;
+using System.Collections.Generic;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {

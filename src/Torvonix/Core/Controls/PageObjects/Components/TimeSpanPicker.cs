@@ -1,7 +1,7 @@
+using Torvonix.Core.PageObjects;
+using OpenQA.Selenium;
 using System;
 using System.Globalization;
-using OpenQA.Selenium;
-using Torvonix.Core.PageObjects;
 
 namespace Torvonix.Core.Controls.PageObjects.Components
 {
