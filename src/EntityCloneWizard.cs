@@ -44,9 +44,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <param name="title">The title of the navigation component</param>
         public bool NavigationToEntityExists(string title)
         {
-            // The title goes straight into the CSS attribute selector, so a title containing a
-            // single quote breaks the selector.
-            return ElementExistsInDom(By.CssSelector($"torvonix-core-controls-wizard-result .torvonix-core-business-controls-navigation-content[title='{title}']"));
+            // Backslashes and single quotes in the title are escaped for the CSS attribute selector.
+            return ElementExistsInDom(By.CssSelector($"torvonix-core-controls-wizard-result .torvonix-core-business-controls-navigation-content[title='{title.Replace("\\", "\\\\").Replace("'", "\\'")}']"));
         }
 
         /// <summary>

@@ -79,13 +79,18 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             }
             else
             {
-                // Removed from the content list before the references are cleared; once they are
+                // Removed from both content lists before the references are cleared; once they are
                 // nulled they can no longer be found to remove.
                 this.PopOverInfo.Content.Remove(this.Id);
                 this.PopOverInfo.Content.Remove(this.CreatedBy);
                 this.PopOverInfo.Content.Remove(this.CreatedOn);
                 this.PopOverInfo.Content.Remove(this.ModifiedBy);
                 this.PopOverInfo.Content.Remove(this.ModifiedOn);
+                this.PopOverInfo.PopOver.Content.Remove(this.Id);
+                this.PopOverInfo.PopOver.Content.Remove(this.CreatedBy);
+                this.PopOverInfo.PopOver.Content.Remove(this.CreatedOn);
+                this.PopOverInfo.PopOver.Content.Remove(this.ModifiedBy);
+                this.PopOverInfo.PopOver.Content.Remove(this.ModifiedOn);
 
                 this.Id = null;
                 this.CreatedBy = null;

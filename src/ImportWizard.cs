@@ -26,9 +26,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <returns></returns>
         public bool NavigationToObjectExists(string title)
         {
-            // The title is inserted into the CSS attribute selector unescaped, so a title
-            // containing a single quote produces an invalid selector.
-            return ElementExistsInDom(By.CssSelector($"torvonix-core-controls-wizard-result .torvonix-core-business-controls-navigation-content[title='{title}']"));
+            // Backslashes and single quotes in the title are escaped for the CSS attribute selector.
+            return ElementExistsInDom(By.CssSelector($"torvonix-core-controls-wizard-result .torvonix-core-business-controls-navigation-content[title='{title.Replace("\\", "\\\\").Replace("'", "\\'")}']"));
         }
 
         /// <summary>

@@ -147,7 +147,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             // Type and description editors are created once here and reused for every read and
             // write.
             this.typeComboBox = this.CreatePageObject<ComboBox>();
-            this.descriptionPropertyEditor = this.CreatePageObject<PropertyEditor<string>>($"{PropertyEditor<string>.Selector}[data-label='Description'");
+            this.descriptionPropertyEditor = this.CreatePageObject<PropertyEditor<string>>($"{PropertyEditor<string>.Selector}[data-label='Description']");
         }
     }
 

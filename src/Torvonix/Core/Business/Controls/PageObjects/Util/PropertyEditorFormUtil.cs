@@ -162,9 +162,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Util
         {
             // Example: getSelector("Name") gives
             // torvonix-core-business-controls-propertyeditor[data-tag='Name']. Content must not
-            // contain a single quote, which ends the attribute value, or braces, which
-            // String.Format then reads as format items and throws FormatException.
-            return String.Format($"torvonix-core-business-controls-propertyeditor[{attr}='{content}']");
+            // contain a single quote, which ends the attribute value.
+            return String.Format("torvonix-core-business-controls-propertyeditor[{0}='{1}']", attr, content);
         }
     }
 }

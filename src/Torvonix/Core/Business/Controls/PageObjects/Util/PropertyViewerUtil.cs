@@ -68,9 +68,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Util
         /// <returns>The selector to use in a given component</returns>
         public static String getSelector(String content, String attr = "data-tag")
         {
-            // Same rules as the editor helper: content with a single quote or braces breaks the
-            // selector or makes String.Format throw.
-            return String.Format($"torvonix-core-business-controls-propertyviewer[{attr}='{content}']");
+            // Same rules as the editor helper: content with a single quote breaks the selector.
+            return String.Format("torvonix-core-business-controls-propertyviewer[{0}='{1}']", attr, content);
         }
     }
 }
