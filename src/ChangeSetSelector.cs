@@ -16,7 +16,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <summary>
         /// Component selector, references its only possible parent (create/edit transaction wizards)
         /// </summary>
-        public static string Selector { get { return $"torvonix-core-business-controls-changeSetSelector"; } }
+        public static string Selector { get { return "torvonix-core-business-controls-changeSetSelector"; } }
 
         /// <summary>
         /// Worked out once in the constructor and never refreshed, so a selector built before the

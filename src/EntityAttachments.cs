@@ -204,7 +204,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         {
             // Convert.ToUInt32 throws OverflowException for a negative index, before the grid is
             // touched.
-            DataGridRow row = this.DataGrid.GetRow((uint)Convert.ToUInt32(index));
+            DataGridRow row = this.DataGrid.GetRow(Convert.ToUInt32(index));
             AttachmentsGridRow rowData = new AttachmentsGridRow();
 
             rowData.Attachment = row.GetColumn((int)AttachmentsGridColumn.Attachment).Text;

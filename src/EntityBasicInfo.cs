@@ -49,8 +49,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             {
                 // Use CurrentMainStateExists first when the state may be missing, since creating
                 // the viewer needs the element.
-                var b = CreatePageObject<EntityPropertyViewer<string>>(EntityPropertyViewer<string>.GenerateSelectorForPropertyName("CurrentMainState"))?.Value;
-                return b;
+                return CreatePageObject<EntityPropertyViewer<string>>(EntityPropertyViewer<string>.GenerateSelectorForPropertyName("CurrentMainState"))?.Value;
             }
         }
         /// <summary>

@@ -21,8 +21,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             get
             {
                 // Counts every navigation element below the root, including nested ones.
-                var count = RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-navigation")).Count;
-                return count;
+                return RootElement.FindElements(By.CssSelector("torvonix-core-business-controls-navigation")).Count;
             }
         }
 

@@ -45,7 +45,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             {
                 // The inner tile carries the selected attribute, not this root element; only the
                 // lookup is waited for, since a wait on a bool would wait out false.
-                var selected = this.WaitFor((driver) => this.RootElement.FindElement(By.CssSelector($"torvonix-core-controls-tile"))).GetAttribute("selected");
+                var selected = this.WaitFor((driver) => this.RootElement.FindElement(By.CssSelector("torvonix-core-controls-tile"))).GetAttribute("selected");
                 // Both a missing and an empty attribute count as not selected.
                 return selected != null && !selected.Equals("");
             }

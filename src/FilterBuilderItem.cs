@@ -59,7 +59,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <summary>
         /// If this item is a node, it returns the node
         /// </summary>
-        public FilterBuilderNode Node => IsNode ? CreatePageObject<FilterBuilderNode>(OpenQA.Selenium.By.XPath($"{FilterBuilderNode.Selector}")) : null;
+        public FilterBuilderNode Node => IsNode ? CreatePageObject<FilterBuilderNode>(OpenQA.Selenium.By.XPath(FilterBuilderNode.Selector)) : null;
 
         /// <summary>
         /// Property of this filter

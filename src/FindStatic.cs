@@ -57,14 +57,13 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
                     return;
                 }
 
-                var toCreate = (object) value;
-                switch (toCreate)
+                switch (value)
                 {
                     case User t:
                         FindByName(t.UserName);
                         break;
                     default:
-                        FindByName(((dynamic) toCreate).Name);
+                        FindByName(((dynamic) value).Name);
                         break;
                 }
             }

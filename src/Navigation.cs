@@ -63,11 +63,11 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
                 // Id is set.
                 if (typeof(T) == typeof(User))
                 {
-                    ((User)Convert.ChangeType(target, typeof(User))).UserAccount = this.DisplayName;
+                    (target as User).UserAccount = this.DisplayName;
                 }
                 else if (typeof(T) == typeof(Entity) || typeof(T).IsSubclassOf(typeof(Entity)))
                 {
-                    ((target as Entity).Name) = this.DisplayName;
+                    (target as Entity).Name = this.DisplayName;
                 }
                 else if (typeof(T) == typeof(LookupTableValue))
                 {
