@@ -22,12 +22,12 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// Worked out once in the constructor and never refreshed, so a selector built before the
         /// create button appears or disappears keeps the old answer.
         /// </summary>
-        private bool allowAutomaticChangeSet;
+        private bool allowImplicitChangeSet;
 
         /// <summary>
         /// Gets if implicit change set is enabled.
         /// </summary>
-        public bool AllowImplicitChangeSet { get { return allowAutomaticChangeSet; } }
+        public bool AllowImplicitChangeSet { get { return allowImplicitChangeSet; } }
 
         /// <summary>
         /// Gets the change set property editor
@@ -102,7 +102,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
             WaitForLoadingStop();
 
             // if the create change set button is there, it means implicit change set is disabled
-            allowAutomaticChangeSet = !CreateChangeSetButtonExist;
+            allowImplicitChangeSet = !CreateChangeSetButtonExist;
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <returns>True if clicked, false otherwise</returns>
         public bool ClickCreateChangeSet()
         {
-            if (allowAutomaticChangeSet)
+            if (allowImplicitChangeSet)
             {
                 // With implicit change sets allowed there is no create button to click, so this
                 // reports false instead of throwing.

@@ -61,18 +61,18 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components
         /// <returns>true if readonly</returns>
         public bool IsReadonly()
         {
-            var isVisible = IsShowingPropertyViewer();
-            var isEditable = IsShowingPropertyEditor();
+            var isShowingViewer = IsShowingPropertyViewer();
+            var isShowingEditor = IsShowingPropertyEditor();
 
-            if (isVisible && isEditable)
+            if (isShowingViewer && isShowingEditor)
             {
                 throw new InvalidOperationException("EntityPropertyEditor is showing both the PropertyViewer and the PropertyEditor");
             }
-            if (!isVisible && !isEditable)
+            if (!isShowingViewer && !isShowingEditor)
             {
                 throw new InvalidOperationException("EntityPropertyEditor is not showing either a PropertyViewer or a PropertyEditor");
             }
-            return isVisible;
+            return isShowingViewer;
         }
 
         public EntityPropertyEditor(PageContext context) : base(context)

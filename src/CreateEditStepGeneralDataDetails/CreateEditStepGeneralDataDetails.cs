@@ -58,8 +58,8 @@ namespace Torvonix.Core.Business.Controls.PageObjects.Components.CreateEditStepG
         {
             get
             {
-                // Readonly means a viewer labelled 'Name' is present; looked up on the whole page
-                // with the default wait.
+                // Readonly means a viewer labelled 'Name' is present; looked up under this root at
+                // once, with no wait.
                 if (this.ElementExistsInDom(By.CssSelector($"{PropertyViewer<string>.Selector}[data-label='Name']")))
                 {
                     return true;
